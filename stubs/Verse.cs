@@ -6,10 +6,7 @@ using System.Threading;
 
 namespace Verse
 {
-    public class ModContentPack
-    {
-        public string RootDir;
-    }
+    public class ModContentPack { }
 
     public abstract class Mod
     {
@@ -31,7 +28,7 @@ namespace Verse
                 foreach (var dll in Directory.GetFiles(Path.Combine(folder, "Assemblies"), "*.dll"))
                     foreach (var type in Assembly.LoadFrom(dll).GetTypes())
                         if (type.IsSubclassOf(typeof(Mod)) && !type.IsAbstract)
-                            Activator.CreateInstance(type, new ModContentPack { RootDir = folder });
+                            Activator.CreateInstance(type, new ModContentPack());
             Thread.Sleep(3000);
             Console.WriteLine("[Game] loaded.");
         }
